@@ -6,6 +6,38 @@ namespace GeezMedbileGis.Droid
 	public partial class Resource
 	{
 		
+		public partial class Id
+		{
+			
+			// aapt resource value: 0x7f0801e6
+			public const int settingsLottieAnimation = 2131231206;
+			
+			static Id()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id()
+			{
+			}
+		}
+		
+		public partial class Layout
+		{
+			
+			// aapt resource value: 0x7f0b0070
+			public const int splash_popup = 2131427440;
+			
+			static Layout()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout()
+			{
+			}
+		}
+		
 		public partial class Styleable
 		{
 
