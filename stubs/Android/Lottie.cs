@@ -36,15 +36,15 @@ namespace Com.Airbnb.Lottie
                 PlayAnimation();
         }
 
-        /// <summary>A looping animation never ends; otherwise the last frame ends it.</summary>
+        /// <summary>Reads the composition up to its last frame (op); a looping animation never ends.</summary>
         public void PlayAnimation()
         {
             var file = Directory.GetFiles(AppResources.Path("raw"), rawRes + ".*").Single();
             using (var composition = JsonDocument.Parse(File.ReadAllText(file)))
                 composition.RootElement.GetProperty("op").GetDouble();
-            listeners.ToList().ForEach(l => l.OnAnimationStart(animator));
+            listeners.ForEach(l => l.OnAnimationStart(animator));
             if (!loop)
-                listeners.ToList().ForEach(l => l.OnAnimationEnd(animator));
+                listeners.ForEach(l => l.OnAnimationEnd(animator));
         }
     }
 }
