@@ -1,7 +1,6 @@
 // Stand-in for the Android device: launches the app's MainLauncher activity as Android would, shows
 // each screen as text and takes typed commands in place of touches.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
