@@ -14,19 +14,19 @@ namespace GeezMedbileGis.Converters
         /// The parameter must be a Label whose Text holds the family code(s); otherwise no label is
         /// added.
         /// </summary>
-        public Object Convert(Object values, Type targetType, Object parameter, CultureInfo culture)
+        public Object Convert(Object value, Type targetType, Object parameter, CultureInfo culture)
         {
-            var gguez = parameter as Label;
+            var betesebLabel = parameter as Label;
 
-            var geez = values.ToString();
+            var geez = value.ToString();
 
-            string amh = "";
+            string family = "";
 
             string bete = "";
 
-            if (gguez != null)
+            if (betesebLabel != null)
             {
-                bete = gguez.Text;
+                bete = betesebLabel.Text;
             }
 
             // Compound words split on the Ge'ez wordspace, pairing each part with the code at the
@@ -43,16 +43,16 @@ namespace GeezMedbileGis.Converters
                     // "1፡2" tag only the first two.
                     if (betesebes.Length >= i + 1)
                     {
-                        amh = wordFamily(betesebes[i]);
-                        geezes[i] = geezes[i] + amh;
+                        family = wordFamily(betesebes[i]);
+                        geezes[i] = geezes[i] + family;
                     }
                 }
                 return string.Join("፡", geezes);
             }
             else
             {
-                amh = wordFamily(bete);
-                return geez + amh;
+                family = wordFamily(bete);
+                return geez + family;
             }
         }
 
