@@ -37,8 +37,7 @@ namespace GeezMedbileGis.Views
             {
                 // Contains is ordinal and case-sensitive, so matches must share exact Ge'ez
                 // characters; an entry whose geez is null throws here.
-                List<GissDictionary> orderedArrivals =  GissList.Where(g => g.geez.Contains(SearchText)).ToList();
-                listView.ItemsSource = orderedArrivals;
+                listView.ItemsSource = GissList.Where(g => g.geez.Contains(SearchText)).ToList();
             }
             else 
             {
@@ -55,8 +54,7 @@ namespace GeezMedbileGis.Views
             {
                 // Each box filters the whole list on its own; the Ge'ez box's text is ignored
                 // here.
-                List<GissDictionary> orderedArrivals = GissList.Where(g => g.amharic.Contains(SearchText)).ToList();
-                listView.ItemsSource = orderedArrivals;
+                listView.ItemsSource = GissList.Where(g => g.amharic.Contains(SearchText)).ToList();
             }
             else
             {
